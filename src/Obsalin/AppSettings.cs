@@ -1,5 +1,3 @@
-using Serenity.Services;
-
 namespace Obsalin
 {
     public class AppSettings
@@ -17,6 +15,7 @@ namespace Obsalin
         public int IntervalDetailMin { get; set; }
         public int IntervalDetailMax { get; set; }
         public string FilterUrls { get; set; }
+        public string BaseUrl { get; set; }
 
         public AppSettings()
         {
@@ -40,6 +39,7 @@ namespace Obsalin
 
             IntervalDetailMin = 1;
             IntervalDetailMax = 5;
+            BaseUrl = "https://www.secondamano.it";
             FilterUrls = global::Module1.SERT("ྲཱྀུཹ༺ེས༹\u0F70ཱུའཱུ༺ཱེའཨཷསཽའཱཻ༺ཷཻཹཨ\u0F70ཻཡྲྀླཱྀཷླྀཽཷཿ༺ཱེའཨཱིུཷཱྲྀཻཻཿ༺ཱེའཨིཷཱཱིུ༹ཤཽ༺ཱཬཤཱཱཻེུ༺ཷཻཹཨཱཱིཻཻིླཱཱཱྀེུུ༹ླྀ\u0F6Dའཽཷཧ༺ཷཻཹཨཱཱིཻཻིླཱཱྀུ\u0F70ཧཱསརཽཷཱཧ༺ཷཻཹཨཱཱིཻཻིླཱྀཧ\u0F6Dེ\u0F70ཽཷཱུའཽཻེ༺ཷཻཹཨཱཱིཻཻིླཱྀཡཧཱསཷཻེའཱེའ༺ཷཻཹཨཱིཧའཱུའཽཷ༺ཷཻཹཨཹཱིཽ\u0F70༺ཷཻཹཨའཽཿའཻཿ༺ཷཻཹཨའསཱུཷཿཱཽེི༺ཝེཧའཱཱིུསཱུཹ༹ཧའ༺ཷཻཹཨལ\u0F6Eསཿའ༺ཷཻཹ", 1309282068);
         }
     }
