@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
-using Obsalin;
 using Sunny.UI;
 using System.Threading.Tasks;
 using Timer = System.Timers.Timer;
