@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using System.Windows.Forms;
 
 namespace Obsalin
 {
@@ -40,7 +39,7 @@ namespace Obsalin
         /// </summary>
         public void Stop()
         {
-            ((Form)FrmPlugin).Close();
+            FrmPlugin.Close();
         }
         public void ResetCount()
         {
