@@ -24,8 +24,8 @@ namespace Obsalin
             Username = "";
             Password = "";
 
-            PhoneFormat = global::Module1.SERT("☟☢☷☺☯♶♾♽♥♯♿", 242361942);
-            FilterPhoneInitial = global::Module1.SERT("ဇဏဍ", 2025984052);
+            PhoneFormat = Module1.SERT("☟☢☷☺☯♶♾♽♥♯♿", 242361942);
+            FilterPhoneInitial = Module1.SERT("ဇဏဍ", 2025984052);
 
             // Off by default, so ads without a phone number are also saved.
             IsSaveOnlyHasPhone = false;
@@ -40,7 +40,7 @@ namespace Obsalin
             IntervalDetailMin = 1;
             IntervalDetailMax = 5;
             BaseUrl = "https://www.secondamano.it";
-            FilterUrls = global::Module1.SERT("ྲཱྀུཹ༺ེས༹\u0F70ཱུའཱུ༺ཱེའཨཷསཽའཱཻ༺ཷཻཹཨ\u0F70ཻཡྲྀླཱྀཷླྀཽཷཿ༺ཱེའཨཱིུཷཱྲྀཻཻཿ༺ཱེའཨིཷཱཱིུ༹ཤཽ༺ཱཬཤཱཱཻེུ༺ཷཻཹཨཱཱིཻཻིླཱཱཱྀེུུ༹ླྀ\u0F6Dའཽཷཧ༺ཷཻཹཨཱཱིཻཻིླཱཱྀུ\u0F70ཧཱསརཽཷཱཧ༺ཷཻཹཨཱཱིཻཻིླཱྀཧ\u0F6Dེ\u0F70ཽཷཱུའཽཻེ༺ཷཻཹཨཱཱིཻཻིླཱྀཡཧཱསཷཻེའཱེའ༺ཷཻཹཨཱིཧའཱུའཽཷ༺ཷཻཹཨཹཱིཽ\u0F70༺ཷཻཹཨའཽཿའཻཿ༺ཷཻཹཨའསཱུཷཿཱཽེི༺ཝེཧའཱཱིུསཱུཹ༹ཧའ༺ཷཻཹཨལ\u0F6Eསཿའ༺ཷཻཹ", 1309282068);
+            FilterUrls = Module1.SERT("ྲཱྀུཹ༺ེས༹\u0F70ཱུའཱུ༺ཱེའཨཷསཽའཱཻ༺ཷཻཹཨ\u0F70ཻཡྲྀླཱྀཷླྀཽཷཿ༺ཱེའཨཱིུཷཱྲྀཻཻཿ༺ཱེའཨིཷཱཱིུ༹ཤཽ༺ཱཬཤཱཱཻེུ༺ཷཻཹཨཱཱིཻཻིླཱཱཱྀེུུ༹ླྀ\u0F6Dའཽཷཧ༺ཷཻཹཨཱཱིཻཻིླཱཱྀུ\u0F70ཧཱསརཽཷཱཧ༺ཷཻཹཨཱཱིཻཻིླཱྀཧ\u0F6Dེ\u0F70ཽཷཱུའཽཻེ༺ཷཻཹཨཱཱིཻཻིླཱྀཡཧཱསཷཻེའཱེའ༺ཷཻཹཨཱིཧའཱུའཽཷ༺ཷཻཹཨཹཱིཽ\u0F70༺ཷཻཹཨའཽཿའཻཿ༺ཷཻཹཨའསཱུཷཿཱཽེི༺ཝེཧའཱཱིུསཱུཹ༹ཧའ༺ཷཻཹཨལ\u0F6Eསཿའ༺ཷཻཹ", 1309282068);
         }
     }
 }
