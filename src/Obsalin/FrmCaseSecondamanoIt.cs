@@ -1,15 +1,11 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Net;
 using System.Linq;
-using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
-using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
 using Sunny.UI;
 using System.Threading.Tasks;
-using Timer = System.Timers.Timer;
 
 namespace Obsalin
 {
