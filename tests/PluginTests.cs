@@ -75,6 +75,7 @@ namespace Obsalin.Tests
             WaitIdle(plugin);
             Assert.True(plugin.FrmPlugin.IsDisposed);
             Assert.Empty(plugin.FrmPlugin.Result.Datas);
+            Assert.Equal(1, plugin.FrmPlugin.Session.Page);
         }
 
         [Fact]

@@ -100,7 +100,10 @@ namespace Obsalin
                     }
                     await Task.Delay(random.Next(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax + 1) * 1000);
                 }
-                Session.Page++;
+                if (Session.IsProcessing && Progres.Value < Session.TargetLimit)
+                {
+                    Session.Page++;
+                }
             }
             Session.LastProcess = "IDLE";
             SwitchEnd();
