@@ -66,7 +66,7 @@ namespace Obsalin
             Session.LastProcess = "DETAIL";
             Progres.Value = 0;
             Progres.Maximum = Session.TargetLimit;
-            while (Session.IsProcessing && Progres.Value < Session.TargetLimit)
+            while (CanCollect())
             {
                 var targets = await Get<LeadTarget[]>("/api/ads/" + Session.Category + "/" + Session.Page);
                 if (targets == null || targets.Length == 0)
@@ -76,7 +76,7 @@ namespace Obsalin
                 Session.Targets.AddRange(targets);
                 foreach (var target in targets)
                 {
-                    if (!Session.IsProcessing || Progres.Value >= Session.TargetLimit)
+                    if (!CanCollect())
                     {
                         break;
                     }
@@ -100,13 +100,18 @@ namespace Obsalin
                     }
                     await Task.Delay(random.Next(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax + 1) * 1000);
                 }
-                if (Session.IsProcessing && Progres.Value < Session.TargetLimit)
+                if (CanCollect())
                 {
                     Session.Page++;
                 }
             }
             Session.LastProcess = "IDLE";
             SwitchEnd();
+        }
+
+        private bool CanCollect()
+        {
+            return Session.IsProcessing && Progres.Value < Session.TargetLimit;
         }
 
         private async Task<T> Get<T>(string path)
